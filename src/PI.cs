@@ -160,9 +160,8 @@ namespace GarviNo
 
         protected void PIinfo()
         {
-            ManagementObjectCollection mbsList = null;
             ManagementObjectSearcher mbs = new ManagementObjectSearcher("Select * From Win32_processor");
-            mbsList = mbs.Get();
+            ManagementObjectCollection mbsList = mbs.Get();
             foreach (ManagementObject mo in mbsList)
             {
                 PID = mo["ProcessorID"].ToString();
