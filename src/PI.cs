@@ -160,9 +160,9 @@ namespace GarviNo
 
         protected void PIinfo()
         {
-            ManagementObjectSearcher mbs = new ManagementObjectSearcher("Select * From Win32_processor");
-            ManagementObjectCollection mbsList = mbs.Get();
-            foreach (ManagementObject mo in mbsList)
+            ManagementObjectSearcher searcher = new ManagementObjectSearcher("Select * From Win32_processor");
+            ManagementObjectCollection processors = searcher.Get();
+            foreach (ManagementObject mo in processors)
             {
                 PID = mo["ProcessorID"].ToString();
             }
